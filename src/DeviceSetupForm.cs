@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Linq;
 using System.Runtime.InteropServices;
 using System.Runtime.InteropServices.WindowsRuntime;
 using System.Threading.Tasks;
@@ -105,9 +106,9 @@ namespace SpectrumMeterBLE
             {
                 return false;
             }
-            // GetGattServicesForUuidAsync can succeed with an empty list, so indexing [0] throws
-            // when the service is absent; the null check after it does not cover that case.
-            GattDeviceService service = res.Services[0];
+            // GetGattServicesForUuidAsync can succeed with an empty list, so the first service or
+            // null is taken, and the null check covers an absent service.
+            GattDeviceService service = res.Services.FirstOrDefault();
             if(service == null)
             {
                 return false;
@@ -118,7 +119,7 @@ namespace SpectrumMeterBLE
             {
                 return false;
             }
-            GattCharacteristic CharTx = resultTx.Characteristics[0];
+            GattCharacteristic CharTx = resultTx.Characteristics.FirstOrDefault();
             if(CharTx == null)
             {
                 return false;
@@ -150,7 +151,7 @@ namespace SpectrumMeterBLE
             }
             // The local is reused for the Rx (write) characteristic; from here on it no longer
             // refers to the notify characteristic.
-            CharTx = resultTx.Characteristics[0];
+            CharTx = resultTx.Characteristics.FirstOrDefault();
             if(CharTx == null)
             {
                 return false;
@@ -257,7 +258,6 @@ namespace SpectrumMeterBLE
             // Button Tag values "0" to "3" hold the slot index, which matches the positions in the
             // four control arrays.
             int iBtnIdx = Convert.ToInt32(((Button)sender).Tag);
-            int iListboxIdx = m_lstbxDevices.SelectedIndex;
             BleDeviceInfo info = (BleDeviceInfo)m_lstbxDevices.SelectedItem;
             if (info == null)
             {
@@ -272,9 +272,9 @@ namespace SpectrumMeterBLE
                 // doubles as the user ID byte, so replies can be matched to plot 0 to 3.
                 info.AttachNewNSP32(m_dlgtPacketRcvd);
                 info.NSP32.GetWavelength((byte)iBtnIdx);
-                // The list index was captured before the await; if the timer or an advertisement
-                // changed the list meanwhile, this removes whichever item now sits at that index.
-                m_lstDetectedBleDevices.RemoveAt(iListboxIdx);
+                // The connected entry itself is removed, as the timer or an advertisement may have
+                // changed the list during the await.
+                m_lstDetectedBleDevices.Remove(info);
                 m_ainfoConnectedDevices[iBtnIdx] = info;
                 m_alblDevice[iBtnIdx].Text = info.ToString();
                 m_abtnConnect[iBtnIdx].Enabled = false;
@@ -286,8 +286,9 @@ namespace SpectrumMeterBLE
             }
             else
             {
-                // Releases whatever ConnectToDevice acquired. The slot itself may be empty at this
-                // point, so the cleanup runs with a null info and only resets the slot controls.
+                // The failed info is put in the slot so that the cleanup releases whatever
+                // ConnectToDevice acquired, then frees the slot and resets its controls.
+                m_ainfoConnectedDevices[iBtnIdx] = info;
                 DisconnectDeviceAtIdx(iBtnIdx);
                 MessageBox.Show("Unable to connect to the device.");
             }
