@@ -11,7 +11,6 @@ namespace Windows.Devices.Bluetooth.Advertisement
 {
     public enum BluetoothLEScanningMode
     {
-        Passive,
         Active
     }
 
