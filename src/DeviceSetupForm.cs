@@ -264,7 +264,18 @@ namespace SpectrumMeterBLE
                 MessageBox.Show("Please selct device to connect.");
                 return;
             }
-            if (await ConnectToDevice(info)) // success
+            // A lookup or GATT call that throws fails the connect like one that reports failure,
+            // rather than escaping this async void handler.
+            bool bConnected;
+            try
+            {
+                bConnected = await ConnectToDevice(info);
+            }
+            catch
+            {
+                bConnected = false;
+            }
+            if (bConnected) // success
             {
                 info.PlotIdx = iBtnIdx;
                 info.PlotTitle = m_atxtbxPlotTitle[iBtnIdx].Text;
